@@ -1,0 +1,148 @@
+using UnityEngine;
+
+[System.Serializable]
+public class digitChange02 : MonoBehaviour {
+
+	public int dn;
+	
+	[System.NonSerialized]
+	public static bool night = false;
+	
+	public Sprite d0;
+	public Sprite d1;
+	public Sprite d2;
+	public Sprite d3;
+	public Sprite d4;
+	public Sprite d5;
+	public Sprite d6;
+	public Sprite d7;
+	public Sprite d8;
+	public Sprite d9;
+
+	// Use this for initialization
+	public virtual void Start () {
+		((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite = d0;
+		dn = 0;
+	}
+	
+	// Update is called once per frame
+	public virtual void Update () {
+	
+	}
+	
+	public virtual void OnMouseDown () {
+		if (dn == 0) {
+			((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite = d1;
+			dn = 1;
+		}
+		
+		else if(dn == 1) {
+			((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite = d2;
+			dn = 2;
+		}
+		
+		else if(dn == 2) {
+			((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite = d3;
+			dn = 3;
+		}
+		
+		else if(dn == 3) {
+			((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite = d4;
+			dn = 4;
+		}
+		
+		else if(dn == 4) {
+			((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite = d5;
+			dn = 5;
+		}
+		
+		else if(dn == 5) {
+			((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite = d6;
+			dn = 6;
+		}
+		
+		else if(dn == 6) {
+			((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite = d7;
+			dn = 7;
+		}
+		
+		else if(dn == 7) {
+			((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite = d8;
+			dn = 8;
+		}
+		
+		else if(dn == 8) {
+			((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite = d9;
+			dn = 9;
+		}
+		
+		else if(dn == 9) {
+			((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite = d0;
+			dn = 0;
+		}	
+		
+	}
+	
+	public virtual void flip () {
+		if (dn == 0) {
+			((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite = d1;
+			dn = 1;
+		}
+		
+		else if(dn == 1) {
+			((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite = d2;
+			dn = 2;
+		}
+		
+		else if(dn == 2) {
+			((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite = d3;
+			dn = 3;
+		}
+		
+		else if(dn == 3) {
+			if (night == true) {
+				((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite = d0;
+				dn = 0;
+				GameObject.Find("0").SendMessage("flip");
+			}
+			else {
+			((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite = d4;
+			dn = 4;
+			}
+		}
+		
+		else if(dn == 4) {
+			((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite = d5;
+			dn = 5;
+		}
+		
+		else if(dn == 5) {
+			((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite = d6;
+			dn = 6;		}
+		
+		else if(dn == 6) {
+			((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite = d7;
+			dn = 7;
+		}
+		
+		else if(dn == 7) {
+			((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite = d8;
+			dn = 8;
+		}
+		
+		else if(dn == 8) {
+			((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite = d9;
+			dn = 9;
+		}
+		
+		else if(dn == 9) {
+			((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite = d0;
+			dn = 0;
+			GameObject.Find("0").SendMessage("flip");
+
+		}
+		
+	}
+	public virtual void Main() {
+	}
+}
