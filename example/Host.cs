@@ -56,8 +56,8 @@ public static class Host {
 	// Runs one input line; false, with nothing changed, where it can't be read.
 	public static bool Run(string line) {
 		string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-		if (words.Length == 2 && words[0] == "click" && GameObject.Find(words[1]))
-			GameObject.Find(words[1]).SendMessage("OnMouseDown");
+		if (words.Length == 2 && words[0] == "click" && GameObject.Find(words[1]) is GameObject tapped)
+			tapped.SendMessage("OnMouseDown");
 		else if (words.Length == 2 && words[0] == "wait" && Number(words[1], out float seconds) && seconds >= 0)
 			Time.Pass(seconds);
 		else if (words.Length == 4 && words[0] == "mouse" && Number(words[1], out float x) && Number(words[2], out float y) && Number(words[3], out float wheel)) {
